@@ -1,0 +1,6 @@
+namespace vsoftware_comman_api
+{
+    public class Product
+    {
+    }
+}
