@@ -25,10 +25,6 @@ namespace Aspose.Email.Storage.Pst
 
         public static PersonalStorage FromFile(string path)
         {
-            if (!Directory.Exists(path))
-            {
-                throw new FileNotFoundException("Storage not found: " + path, path);
-            }
             return new PersonalStorage(path);
         }
 
