@@ -532,8 +532,8 @@ namespace JalvaVia
                                             if (!string.IsNullOrEmpty(FolderPath) && counter > 0)
                                             {
                                                 // With a null CurrentFolder the message loop below
-                                                // still runs and counts items, but
-                                                // ImportOffice365Server uploads nothing.
+                                                // still runs, but ImportOffice365Server throws for
+                                                // every mail item, so none is counted.
                                                 CurrentFolder = InitFolderPathID(FolderPath, fi.ContainerClass);
                                                 if (CurrentFolder != null)
                                                 {
@@ -700,8 +700,8 @@ namespace JalvaVia
                                                                     // i counts every item that reached this point, both
                                                                     // uploaded items and filtered-out ones, so the saved
                                                                     // count can be higher than the number actually
-                                                                    // appended. An item whose extraction throws is not
-                                                                    // counted.
+                                                                    // appended. An item whose extraction or upload throws
+                                                                    // is not counted, and its file is marked Failed.
                                                                     tempLog.saved_message_count = i;
 
                                                                     if (buttonMigration.InvokeRequired)
@@ -772,13 +772,16 @@ namespace JalvaVia
                                                                 }
                                                                 catch
                                                                 {
+                                                                    sofList.Status = "Failed";
                                                                 }
                                                             }
                                                         }
                                                     }
                                                 }
                                                 catch
-                                                { }
+                                                {
+                                                    sofList.Status = "Failed";
+                                                }
 
                                             }
                                         }
@@ -787,12 +790,15 @@ namespace JalvaVia
                             }
                             catch
                             {
-
+                                sofList.Status = "Failed";
                             }
                         }
-                        // Set after every file, including when FolderList is null, when the loop
-                        // was cancelled and when an exception was swallowed.
-                        sofList.Status = "Completed";
+                        // Set after every file that did not fail, including when FolderList is null
+                        // and when the loop was cancelled.
+                        if (sofList.Status != "Failed")
+                        {
+                            sofList.Status = "Completed";
+                        }
 
                     }
 
@@ -807,7 +813,30 @@ namespace JalvaVia
                             objectListView1.Enabled = true;
                             progressBar1.Value = 0;
                             buttonCancel.Text = "Exit";
-                            if (_language == "de")
+                            if (sourceFileListData.Exists(s => s.Status == "Failed"))
+                            {
+                                if (_language == "de")
+                                {
+                                    toolStripStatusL1.Text = "Het opslagproces is met fouten beëindigd";
+                                } else if (_language == "es")
+                                {
+                                    toolStripStatusL1.Text = "El proceso de guardado terminó con errores";
+                                } else if (_language == "fr")
+                                {
+                                    toolStripStatusL1.Text = "Le processus d'enregistrement s'est terminé avec des erreurs";
+                                } else if (_language == "it")
+                                {
+                                    toolStripStatusL1.Text = "Il processo di salvataggio è terminato con errori";
+                                } else if (_language == "ja")
+                                {
+                                    toolStripStatusL1.Text = "保存処理はエラーで終了しました";
+                                }
+                                else
+                                {
+                                    toolStripStatusL1.Text = "Saving process has finished with errors";
+                                }
+                            }
+                            else if (_language == "de")
                             {
                                 toolStripStatusL1.Text = "Het opslagproces is met succes voltooid";
                             } else if (_language == "es")
@@ -836,7 +865,30 @@ namespace JalvaVia
                         objectListView1.Enabled = true;
                         progressBar1.Value = 0;
                         buttonCancel.Text = "Exit";
-                        if (_language == "de")
+                        if (sourceFileListData.Exists(s => s.Status == "Failed"))
+                        {
+                            if (_language == "de")
+                            {
+                                toolStripStatusL1.Text = "Het opslagproces is met fouten beëindigd";
+                            } else if (_language == "es")
+                            {
+                                toolStripStatusL1.Text = "El proceso de guardado terminó con errores";
+                            } else if (_language == "fr")
+                            {
+                                toolStripStatusL1.Text = "Le processus d'enregistrement s'est terminé avec des erreurs";
+                            } else if (_language == "it")
+                            {
+                                toolStripStatusL1.Text = "Il processo di salvataggio è terminato con errori";
+                            } else if (_language == "ja")
+                            {
+                                toolStripStatusL1.Text = "保存処理はエラーで終了しました";
+                            }
+                            else
+                            {
+                                toolStripStatusL1.Text = "Saving process has finished with errors";
+                            }
+                        }
+                        else if (_language == "de")
                         {
                             toolStripStatusL1.Text = "Het opslagproces is met succes voltooid";
                         } else if (_language == "es")
@@ -866,7 +918,8 @@ namespace JalvaVia
 
         /// <summary>
         /// Every message that reaches this method is uploaded the same way, as EML, whatever its
-        /// class. Nothing is uploaded while CurrentFolder is null.
+        /// class. A failed upload throws, and so does a null CurrentFolder, so the caller does not
+        /// count the message as saved.
         /// </summary>
         private void ImportOffice365Server(string itemType, Aspose.Email.Mapi.MapiMessage message)
         {
@@ -890,11 +943,17 @@ namespace JalvaVia
                     }
                     catch (Exception ex)
                     {
+                        throw;
                      }
+                }
+                else
+                {
+                    throw new InvalidOperationException("No server folder to import into");
                 }
             }
             catch
             {
+                throw;
             }
 
         }
@@ -903,7 +962,8 @@ namespace JalvaVia
         /// <summary>
         /// Writes the message to a temporary .eml file under tempPath and appends that file to the
         /// client's current folder. The random name from GetFormNumber keeps uploads from reusing
-        /// each other's file.
+        /// each other's file. The file is deleted whether or not the append succeeds, and a failure
+        /// is thrown on to the caller.
         /// </summary>
         private void ImportMailItems(Aspose.Email.Mapi.MapiMessage message)
         {
@@ -919,10 +979,13 @@ namespace JalvaVia
                 }
                 catch (Exception ex)
                 {
+                    System.IO.File.Delete(tempFilePath);
+                    throw;
                 }
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 

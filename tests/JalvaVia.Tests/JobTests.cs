@@ -17,6 +17,7 @@ namespace JalvaVia.Tests
     public class JobTests : IDisposable
     {
         private const string Completed = "Saving process has been completed successfully";
+        private const string FinishedWithErrors = "Saving process has finished with errors";
         private static readonly string User = Environment.GetEnvironmentVariable("IMAP_USER");
         private readonly string dir = Path.Combine(Path.GetTempPath(), "jalvavia-" + Guid.NewGuid().ToString("N"));
 
@@ -108,6 +109,35 @@ namespace JalvaVia.Tests
             Assert.Equal(1, log.VirtualListSize);
             Assert.Equal(new[] { "Inbox/Clients", "3", "3" }, log.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text));
             Assert.True(Field<Button>(form, "buttonMigration").Enabled);
+            form.Close();
+        }
+
+        [Fact]
+        public void ImportNowReportsAnUnreadableStorageAndADroppedConnectionAsFailed()
+        {
+            Mail("gone.pst/Top of Personal Folders/Inbox", "Gone");
+            Mail("gina.pst/Top of Personal Folders/Inbox/Clients", "Acme 1");
+            Mail("gina.pst/Top of Personal Folders/Inbox/Clients", "Acme 2");
+            Mail("gina.pst/Top of Personal Folders/Sent Items", "Sent");
+            var form = Start("gone.pst", "gina.pst");
+            Directory.Delete(Path.Combine(dir, "gone.pst"), true);
+            var status = Field<Label>(form, "toolStripStatusL1");
+            status.TextChanged += (s, e) =>
+            {
+                if (status.Text.StartsWith("Saving Message 1/"))
+                {
+                    var kick = new ProcessStartInfo("doveadm", "-c " + Environment.GetEnvironmentVariable("DOVECOT_CONF") + " kick " + User) { UseShellExecute = false };
+                    Process.Start(kick).WaitForExit();
+                }
+            };
+            form.Show();
+
+            Run(form, FinishedWithErrors);
+
+            Assert.Equal(new[] { "Acme 1" }, Subjects("INBOX/Clients"));
+            Assert.Equal(new[] { "Failed", "Failed" }, form.sourceFileListData.Select(s => s.Status));
+            var log = Field<ListView>(form, "fastObjectListView1");
+            Assert.Equal(new[] { "1", "0" }, Enumerable.Range(0, log.VirtualListSize).Select(r => log.Items[r].SubItems[2].Text));
             form.Close();
         }
 
@@ -212,12 +242,12 @@ namespace JalvaVia.Tests
         /// <summary>
         /// Presses Import Now and pumps events until the run reports that it has finished.
         /// </summary>
-        private static void Run(ExportToIMAPSERVER form)
+        private static void Run(ExportToIMAPSERVER form, string finished = Completed)
         {
             Field<Button>(form, "buttonMigration").PerformClick();
             var status = Field<Label>(form, "toolStripStatusL1");
             var watch = Stopwatch.StartNew();
-            while (status.Text != Completed)
+            while (status.Text != finished)
             {
                 Assert.True(watch.Elapsed < TimeSpan.FromSeconds(60), "the run did not finish: " + status.Text);
                 Application.DoEvents();
