@@ -1143,6 +1143,7 @@ namespace JalvaVia
 
                 };
                     uploadMSGFiles.ShowDialog();
+                    uploadMSGFiles.Dispose();
 
             }
         }
