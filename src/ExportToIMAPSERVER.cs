@@ -399,9 +399,9 @@ namespace JalvaVia
         }
         /// <summary>
         /// Turns a storage folder path into the relative path used on the server. Mappings run
-        /// first, as plain substring replacements on the whole path and in list order, so a source
-        /// name can match inside a longer name and one mapping's output can feed the next. Only
-        /// after that are the store root labels removed. Example: "\Top of Personal
+        /// first, in list order, each replacing every level of the path whose whole name equals
+        /// its source, so one mapping's output can feed the next. Only after that are the store
+        /// root labels removed. Example: "\Top of Personal
         /// Folders\Inbox\Clients" becomes "\\Inbox\Clients" and then "Inbox\Clients".
         /// </summary>
         private string getFolderPath(string folderPath)
@@ -416,7 +416,7 @@ namespace JalvaVia
                         {
                             if (!string.IsNullOrEmpty(MR.source_folder))
                             {
-                                folderPath = folderPath.Replace(MR.source_folder, MR.destination_folder);
+                                folderPath = string.Join("\\", folderPath.Split('\\').Select(f => f == MR.source_folder ? MR.destination_folder : f));
                             }
                         } 
                     }
