@@ -1124,17 +1124,17 @@ namespace JalvaVia
                 {
                 }
 
-                    FolderMappingReplace uploadMSGFiles = new FolderMappingReplace();
-                    uploadMSGFiles._mappingFolders = _mappingFolders;
-                    uploadMSGFiles.MappingPath = MappingPath;
-                    uploadMSGFiles.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+                    FolderMappingReplace folderMappingReplace = new FolderMappingReplace();
+                    folderMappingReplace._mappingFolders = _mappingFolders;
+                    folderMappingReplace.MappingPath = MappingPath;
+                    folderMappingReplace.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                 // FormClosed fires before ShowDialog returns, so the edited list is copied back
                 // before this handler finishes.
-                uploadMSGFiles.FormClosed += (object _, FormClosedEventArgs arg) => 
+                folderMappingReplace.FormClosed += (object _, FormClosedEventArgs arg) => 
                 {
                     try
                     {
-                        _mappingFolders = uploadMSGFiles._mappingFolders;
+                        _mappingFolders = folderMappingReplace._mappingFolders;
                     }
                     catch
                     {
@@ -1142,8 +1142,8 @@ namespace JalvaVia
                     }
 
                 };
-                    uploadMSGFiles.ShowDialog();
-                    uploadMSGFiles.Dispose();
+                    folderMappingReplace.ShowDialog();
+                    folderMappingReplace.Dispose();
 
             }
         }
