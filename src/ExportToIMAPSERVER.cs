@@ -532,7 +532,7 @@ namespace JalvaVia
                                             if (!string.IsNullOrEmpty(FolderPath) && counter > 0)
                                             {
                                                 // With a null CurrentFolder the message loop below
-                                                // still runs, but ImportOffice365Server throws for
+                                                // still runs, but ImportToIMAPServer throws for
                                                 // every mail item, so none is counted.
                                                 CurrentFolder = InitFolderPathID(FolderPath, fi.ContainerClass);
                                                 if (CurrentFolder != null)
@@ -690,7 +690,7 @@ namespace JalvaVia
                                                                     // still count toward i below.
                                                                     if (!Message.MessageClass.ToLower().Contains("activity") && !Message.MessageClass.ToLower().Contains("contact") && !Message.MessageClass.ToLower().Contains("appointment") && !Message.MessageClass.ToLower().Contains("task") && !Message.MessageClass.ToLower().Contains("stickynote") && !Message.MessageClass.ToLower().Contains("distlist"))
                                                                     {
-                                                                        ImportOffice365Server(Message.MessageClass, Message);
+                                                                        ImportToIMAPServer(Message.MessageClass, Message);
                                                                     }
 
 
@@ -921,7 +921,7 @@ namespace JalvaVia
         /// class. A failed upload throws, and so does a null CurrentFolder, so the caller does not
         /// count the message as saved.
         /// </summary>
-        private void ImportOffice365Server(string itemType, Aspose.Email.Mapi.MapiMessage message)
+        private void ImportToIMAPServer(string itemType, Aspose.Email.Mapi.MapiMessage message)
         {
             
             try
