@@ -279,9 +279,7 @@ namespace JalvaVia
                     try
                     {
 
-                        string tempFolderPath = folderPath;
-                        tempFolderPath = tempFolderPath.Replace("'", "");
-                        string[] subfolders = tempFolderPath.Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] subfolders = folderPath.Replace("'", "").Split(new string[] { "\\", "/" }, StringSplitOptions.RemoveEmptyEntries);
                         foreach (string dir in subfolders)
                         {
                             // Each level is tried on its own, so a failure at one level does not
@@ -518,7 +516,7 @@ namespace JalvaVia
                                             // instance.
                                             FolderInfo fi = personalStorage.GetFolderById(folder.folderInfo.EntryId);
 
-                                            string FolderPath = fi.RetrieveFullPath().ToString();
+                                            string FolderPath = fi.RetrieveFullPath();
                                             FolderPath = getFolderPath(FolderPath);
 
                                             // ContentCount decides three things: whether the
@@ -713,23 +711,23 @@ namespace JalvaVia
                                                                             {
                                                                                 if (_language == "de")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Bericht opslaan "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Bericht opslaan "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject + " )";
                                                                                 } else if (_language == "es")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Guardando mensaje "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Guardando mensaje "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject + " )";
                                                                                 } else if (_language == "fr")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Enregistrement du message "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Enregistrement du message "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject + " )";
                                                                                 } else if (_language == "it")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Messaggio di salvataggio "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Messaggio di salvataggio "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject + " )";
                                                                                 } else if (_language == "ja")
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "メッセージを保存する " + i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "メッセージを保存する " + i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject + " )";
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    toolStripStatusL1.Text = "Saving Message "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject.ToString() + " )";
+                                                                                    toolStripStatusL1.Text = "Saving Message "+ i.ToString()+"/"+counter.ToString()+": ( " + Message.Subject + " )";
                                                                                 }
                                                                                 if (tempLog != null) {
                                                                                     fastObjectListView1.RefreshObject(tempLog);
@@ -743,23 +741,23 @@ namespace JalvaVia
                                                                         {
                                                                             if (_language == "de")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Bericht opslaan " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Bericht opslaan " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject + " )";
                                                                             } else if (_language == "es")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Guardando mensaje " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Guardando mensaje " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject + " )";
                                                                             } else if (_language == "fr")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Enregistrement du message " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Enregistrement du message " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject + " )";
                                                                             } else if (_language == "it")
                                                                             {
-                                                                                toolStripStatusL1.Text = "Messaggio di salvataggio " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Messaggio di salvataggio " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject + " )";
                                                                             } else if (_language == "ja")
                                                                             {
-                                                                                toolStripStatusL1.Text = "メッセージを保存する " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "メッセージを保存する " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject + " )";
                                                                             }
                                                                             else
                                                                             {
-                                                                                toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject.ToString() + " )";
+                                                                                toolStripStatusL1.Text = "Saving Message " + i.ToString() + "/" + counter.ToString() + ": ( " + Message.Subject + " )";
                                                                             }
                                                                             if (tempLog != null)
                                                                             {
@@ -969,7 +967,7 @@ namespace JalvaVia
         {
             try
             {
-                string tempFilePath = (tempPath + "\\temp"+ GetFormNumber() +".eml");
+                string tempFilePath = tempPath + "\\temp"+ GetFormNumber() +".eml";
                 message.Save(tempFilePath, Aspose.Email.SaveOptions.DefaultEml);
 
                 try
