@@ -14,14 +14,14 @@ using vsoftware_comman_api;
 
 namespace JalvaVia.Tests
 {
-    public class JobTests : IDisposable
+    public class ExportWindowTests : IDisposable
     {
         private const string Completed = "Saving process has been completed successfully";
         private const string FinishedWithErrors = "Saving process has finished with errors";
         private static readonly string User = Environment.GetEnvironmentVariable("IMAP_USER");
         private readonly string dir = Path.Combine(Path.GetTempPath(), "jalvavia-" + Guid.NewGuid().ToString("N"));
 
-        public JobTests()
+        public ExportWindowTests()
         {
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("LOCALAPPDATA", dir);
